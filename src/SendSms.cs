@@ -7,7 +7,8 @@ namespace TencentserverSMSsending
 {
     /// <summary>
     /// Wraps one call to the cloud SMS SendSms API (version 2019-07-11); it returns nothing, so
-    /// callers learn of failure only through exceptions.
+    /// callers learn of failure only through exceptions, including one for the first number whose
+    /// status in the response is not "Ok".
     /// </summary>
     internal class SendSms
     {
@@ -44,6 +45,13 @@ namespace TencentserverSMSsending
             req.TemplateParamSet = smsParamObj.TemplateParamArray;
             // 返回的resp是一个SendSmsResponse的实例，与请求对象对应
             SendSmsResponse resp = client.SendSmsSync(req);
+            foreach (SendStatus status in resp.SendStatusSet)
+            {
+                if (status.Code != "Ok")
+                {
+                    throw new System.Exception(status.PhoneNumber + ": " + status.Code + ", " + status.Message);
+                }
+            }
         }
     }
 }

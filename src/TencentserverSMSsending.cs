@@ -77,15 +77,15 @@ namespace TencentserverSMSsending
                 string strTemplateParamSet = dataContext.EvaluateFormula(this.TemplateParamSet).ToString();
 
                 //处理电话号码
-                string[] phoneNumberArray = strPhoneNumberSet.Split(',');
-                // Parts are not trimmed, so "a, b" yields "+86 b", and an empty input still yields
-                // one number, "+86".
+                // Parts are trimmed and empty ones dropped, so "a, b," yields "+86a" and "+86b".
+                string[] phoneNumberArray = strPhoneNumberSet.Split(',', System.StringSplitOptions.TrimEntries | System.StringSplitOptions.RemoveEmptyEntries);
                 for(int i = 0; i < phoneNumberArray.Length; i++)
                 {
                     phoneNumberArray[i] = "+86" + phoneNumberArray[i];
                 }
                 //处理模板参数
-                string[] templateParamArray = strTemplateParamSet.Split('&');
+                // An empty formula means a template without parameters.
+                string[] templateParamArray = strTemplateParamSet == "" ? new string[0] : strTemplateParamSet.Split('&');
 
                 SmsParamObj smsParamObj = new SmsParamObj();
                 smsParamObj.SecretId = strSecretId;
@@ -97,8 +97,7 @@ namespace TencentserverSMSsending
                 smsParamObj.TemplateParamArray = templateParamArray;
                 SendSms.Send(smsParamObj);
 
-                // ErrCode 0 only means the call returned without an exception; the response from
-                // the service is not inspected.
+                // ErrCode 0 means the service took every number.
                 return new ExecuteResult()
                 {
                     ErrCode = 0,

@@ -1,7 +1,10 @@
 // Stand-in for the Tencent Cloud SDK and its SMS service (API 2019-07-11), a cloud server that can't be
 // reached here. It holds only the members that src/ uses. SendSmsSync sends nothing: it checks the
-// request's required fields and writes one line a number to standard output instead.
+// request's required fields, gives each number a status, and writes one line to standard output for
+// each number whose status is "Ok".
 using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using TencentCloud.Common;
 using TencentCloud.Common.Profile;
 using TencentCloud.Sms.V20190711.Models;
@@ -59,6 +62,17 @@ namespace TencentCloud.Sms.V20190711.Models
     /// </summary>
     public class SendSmsResponse
     {
+        public SendStatus[] SendStatusSet { get; set; }
+    }
+
+    /// <summary>
+    /// The outcome for one number; a Code other than "Ok" means the service refused it.
+    /// </summary>
+    public class SendStatus
+    {
+        public string PhoneNumber { get; set; }
+        public string Code { get; set; }
+        public string Message { get; set; }
     }
 }
 
@@ -77,7 +91,9 @@ namespace TencentCloud.Sms.V20190711
         }
 
         /// <summary>
-        /// Refuses a request that lacks a required field, else writes a line for each number.
+        /// Refuses a request that lacks a required field, else gives each number a status: it refuses
+        /// a number that is not '+' and 8 to 15 digits, and every number when a template parameter is
+        /// empty, and writes a line for each number that it takes.
         /// </summary>
         public SendSmsResponse SendSmsSync(SendSmsRequest request)
         {
@@ -86,11 +102,31 @@ namespace TencentCloud.Sms.V20190711
             Require("SmsSdkAppid", request.SmsSdkAppid);
             Require("Sign", request.Sign);
             Require("TemplateID", request.TemplateID);
+            if (request.PhoneNumberSet.Length == 0)
+            {
+                throw new ArgumentException("PhoneNumberSet is empty");
+            }
+            List<SendStatus> statuses = new List<SendStatus>();
             foreach (string number in request.PhoneNumberSet)
             {
-                Console.WriteLine(number + " " + request.Sign + " " + request.TemplateID + " " + string.Join(",", request.TemplateParamSet));
+                SendStatus status = new SendStatus { PhoneNumber = number, Code = "Ok", Message = "send success" };
+                if (!Regex.IsMatch(number, "^\\+[0-9]{8,15}$"))
+                {
+                    status.Code = "InvalidPhoneNumber";
+                    status.Message = "the number is not '+' and 8 to 15 digits";
+                }
+                else if (Array.IndexOf(request.TemplateParamSet, "") >= 0)
+                {
+                    status.Code = "EmptyTemplateParameter";
+                    status.Message = "a template parameter is empty";
+                }
+                else
+                {
+                    Console.WriteLine(number + " " + request.Sign + " " + request.TemplateID + " " + string.Join(",", request.TemplateParamSet));
+                }
+                statuses.Add(status);
             }
-            return new SendSmsResponse();
+            return new SendSmsResponse { SendStatusSet = statuses.ToArray() };
         }
 
         private static void Require(string field, string value)

@@ -48,6 +48,27 @@ namespace TencentserverSMSsending.Tests
         }
 
         [Fact]
+        public void NumberRefusedInResponseGivesErrorCodeOne()
+        {
+            TencentserverSMSsending command = NewCommand();
+            command.PhoneNumberSet = "13800000000,abc";
+
+            ExecuteResult result = command.Execute(new ConstantFormulaContext());
+
+            Assert.Equal(1, result.ErrCode);
+            Assert.StartsWith("+86abc: InvalidPhoneNumber", result.Message);
+        }
+
+        [Fact]
+        public void EmptyParameterFormulaSendsNoParameter()
+        {
+            TencentserverSMSsending command = NewCommand();
+            command.TemplateParamSet = "";
+
+            Assert.Equal(0, command.Execute(new ConstantFormulaContext()).ErrCode);
+        }
+
+        [Fact]
         public void UnsetPropertyGivesErrorCodeOne()
         {
             TencentserverSMSsending command = NewCommand();
