@@ -106,6 +106,7 @@ namespace TencentCloud.Sms.V20190711
             {
                 throw new ArgumentException("PhoneNumberSet is empty");
             }
+            bool emptyParameter = Array.IndexOf(request.TemplateParamSet, "") >= 0;
             List<SendStatus> statuses = new List<SendStatus>();
             foreach (string number in request.PhoneNumberSet)
             {
@@ -115,7 +116,7 @@ namespace TencentCloud.Sms.V20190711
                     status.Code = "InvalidPhoneNumber";
                     status.Message = "the number is not '+' and 8 to 15 digits";
                 }
-                else if (Array.IndexOf(request.TemplateParamSet, "") >= 0)
+                else if (emptyParameter)
                 {
                     status.Code = "EmptyTemplateParameter";
                     status.Message = "a template parameter is empty";
