@@ -27,7 +27,7 @@ namespace TencentserverSMSsending
             ClientProfile clientProfile = new ClientProfile();
             // 实例化一个http选项，可选的，没有特殊需求可以跳过
             HttpProfile httpProfile = new HttpProfile();
-            httpProfile.Endpoint = ("sms.tencentcloudapi.com");
+            httpProfile.Endpoint = "sms.tencentcloudapi.com";
             clientProfile.HttpProfile = httpProfile;
             // 实例化要请求产品的client对象,clientProfile是可选的
             SmsClient client = new SmsClient(cred, "", clientProfile);
